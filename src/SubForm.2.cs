@@ -1679,5 +1679,87 @@ namespace form
 				this._draw2a(g);
 			}
 		}
+
+		public override void Draw(Graphics g)
+		{
+			this._draw2(g);
+		}
+
+		private void _draw2a(Graphics g)
+		{
+			if (this.type_ == 0)
+			{
+				Character speaker = (this.talkType_ == 2) ? null : this.apdat_.characters_[this.humanCharaIndex_];
+				int[] rect = this.DrawWindow(g, 222, 96, (speaker == null) ? null : speaker.name_, 8, 0, 0, 0, 0, 1);
+				if (speaker != null)
+				{
+					this.apdat_.DrawHuman(g, rect[9] + 14, rect[8] - 8, 1, 0, speaker, 0, 0, -1);
+				}
+				this.textLay_.Draw(g, (float)(rect[7] - this.textLay_.width_), (float)(rect[6] + 6));
+			}
+			else if (this.type_ == 7)
+			{
+				int[] rect = this.DrawWindow(g, 222, 36 + this.eventTexts_.Length * 24, null, 8, 0, 0, 0, 0, 1);
+				for (int i = 0; i < this.eventTexts_.Length; i++)
+				{
+					this.DrawChoice(g, this.eventTexts_[i], 120, rect[6] + 8 + i * 24, i);
+				}
+			}
+			else if (this.type_ == 11)
+			{
+				int[] rect = this.DrawWindow(g, 222, this.NEWS_LINES * 18 + 60, (string)this.object_, 8, 24, 0, 4, this.page_, this.pagesNum_);
+				this.textLay_.Draw(g, (float)(120 - this.textLay_.width_ / 2), (float)(rect[6] + 6), this.page_ * this.NEWS_LINES, this.NEWS_LINES);
+			}
+			else if (this.type_ == 1 || this.type_ == 14 || this.type_ == MyFormBase.TYPE_DIALOG_MEDAL || this.type_ == MyFormBase.TYPE_DIALOG_STAMINA || this.type_ == MyFormBase.TYPE_DIALOG_MONEY || this.type_ == MyFormBase.TYPE_DIALOG_INSTALL)
+			{
+				TextLayout layout = MyFormBase.CreateTextLayout(190, 0, 0, AppData.COLOR_FONT_BLACK, 4, this.text_);
+				int[] rect = this.DrawWindow(g, 222, layout.GetHeight() + 80, null, 8, 24, 0, 4, 0, 1);
+				layout.Draw(g, (float)(rect[9] + 8), (float)(rect[6] + 8));
+				if (this.type_ == MyFormBase.TYPE_DIALOG_MEDAL || this.type_ == MyFormBase.TYPE_DIALOG_MONEY)
+				{
+					this.apdat_.resCom_.DrawSeb(g, (float)(rect[7] - 48), (float)(rect[8] - 18), 38);
+					g.SetColor(AppData.COLOR_FONT_BLACK);
+					this.apdat_.DrawNumImage(g, 38, (long)this.value1_, (float)(rect[7] - 8), (float)(rect[8] - 18), 0, 4);
+				}
+				for (int i = 0; i < this.selectButtons_.Length; i++)
+				{
+					int[] area = this.apdat_.GetEvenlyDivisionArea(rect[9], rect[7], 10, i, this.selectButtons_.Length);
+					this.DrawChoice(g, this.selectButtons_[i], area[2], MyFormBase.GetBoxFooterY(rect[8]), i);
+				}
+			}
+		}
+
+		private void DrawChoice(Graphics g, string text, int x, int y, int index)
+		{
+			bool selected = this.select_ == index;
+			g.SetColor(selected ? AppData.COLOR_COMMAND_TEXT : AppData.COLOR_FONT_BLACK);
+			int[] button = this.DrawCommand(g, text, x, y, 2, selected, 10, selected);
+			surface.GameView.AddTouch(g, 2, button[0], button[1], button[2], button[3], index);
+		}
+
+		private void DrawAirplaneView(Graphics g, int x, int y, int width, int height, Airplane airplane, int scale)
+		{
+			this.DrawAirplaneView(g, x, y, width, height, y + height - 10, airplane, true, width, scale);
+		}
+
+		private void DrawAirplaneView(Graphics g, int x, int y, int width, int height, int groundY, Airplane airplane, bool scroll, int viewWidth, int scale)
+		{
+			this.DrawHanger(g, x, y, width, height, groundY, (float)scale / 100f, scroll);
+			if (this.drawAirplaneViewRenderPlane_)
+			{
+				int[] renderRect = Fighter.GetRenderRect(airplane.GetShapePattern(0), 2, (float)scale / 100f, 0f, false);
+				int[] position = this.drawAirplaneView_buffer[0];
+				position[0] = x + viewWidth / 2;
+				position[1] = groundY;
+				if (renderRect[2] > viewWidth)
+				{
+					position[0] = x + viewWidth - renderRect[0] - renderRect[2];
+				}
+				this.drawAirplaneView_result[0] = renderRect;
+				g.SetClip((float)x, (float)y, (float)width, (float)height);
+				this.apdat_.DrawAirplane(g, position[0], position[1], 0, 2, airplane, 0, null, 3, scale, true, 0, false);
+				g.ClearClip();
+			}
+		}
 	}
 }

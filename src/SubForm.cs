@@ -216,7 +216,7 @@ namespace form {
 			sf.textLay_.SetSpeed(3000);
 			sf.textLay_.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(7, 7, 7));
 			sf.textLay_.SetLineSpace(4);
-			sf.textLay_.SetText(text);
+			sf.textLay_.SetText(sf.textAry_[sf.textIdx_]);
 			return sf;
 		}
 
