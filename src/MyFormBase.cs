@@ -132,7 +132,7 @@ namespace form
 		{
 			int tile = (int)(40 * scale);
 			int shift = scroll ? this.loopCounter_ % tile : 0;
-			g.SetColor(TYPE_PAWN_SHOP, 120, 160);
+			g.SetColor(100, 120, 160);
 			g.FillRect(x, y, width, height);
 			g.SetColor(AppData.COLOR_LINE);
 			g.FillRect(x, groundY, width, y + height - groundY);

@@ -3,7 +3,7 @@ namespace kairo.unity.util
 {
 	public static class StringUtil
 	{
-		public static string[] Split(string text, string separator, bool trim = false, bool skipEmpty = false, bool unescape = false)
+		public static string[] Split(string text, string separator, bool option1 = false, bool option2 = false, bool option3 = false)
 		{
 			return text.Split(separator);
 		}

@@ -248,7 +248,7 @@ namespace main
 			int left = x;
 			if (label != null)
 			{
-				g.SetColor(MyFormBase.TYPE_NEW_FIELD, MyFormBase.TYPE_PAWN_SHOP, MyFormBase.TYPE_TRIAL_LIST);
+				g.SetColor(80, 100, 200);
 				g.DrawString(label, x, y);
 				left += g.StringWidth(label) + 4;
 			}
