@@ -263,6 +263,7 @@ namespace form
 					if (character != null)
 					{
 						string teamName = character.GetBelongTeamName();
+						g.SetColor(30, 30, 30);
 						if (character.type_ == 1)
 						{
 							g.SetColor(TYPE_DECORATION_INFO, TYPE_DECORATION_INFO, TYPE_DECORATION_INFO);
@@ -276,7 +277,6 @@ namespace form
 							g.SetColor(0, 0, 255);
 						}
 						int teamNameX = curX + 30 + 8;
-						g.SetColor(30, 30, 30);
 						TextLayout.Draw(g, teamName, (float)teamNameX, (float)curY, (float)(rect[7] - 5 - teamNameX), 10f, g.GetColor(), 0, 32);
 					}
 					for (int i = 0; i < Character.SUB_STATUS.Length; i++)
@@ -310,7 +310,7 @@ namespace form
 							}
 						}
 						int statusGaugeX = curX + 30 + 8;
-						this.apdat_.DrawGauge(g, statusGaugeX, curY, rect[7] - 10 - 18 - statusGaugeX, character.GetStatus(statusId), 999, 1, TYPE_LVUP_TECHNOLOGY_CONFIRM);
+						this.apdat_.DrawGauge(g, statusGaugeX, curY, rect[7] - 10 - 18 - statusGaugeX, (character != null) ? character.GetStatus(statusId) : 0, 999, 1, TYPE_LVUP_TECHNOLOGY_CONFIRM);
 					}
 					g.SetColor(AppData.COLOR_RULED_LINE);
 					g.FillRect((float)(rect[9] + 10 - 1), (float)(hangerY + hangerHeight + 5), (float)(rect[7] - rect[9] - 20 + 2), 1f);
@@ -330,7 +330,7 @@ namespace form
 						}
 						int rowHeight = 19;
 						g.SetColor(245, 245, 245);
-						if (character.IsMercenary())
+						if (character != null && character.IsMercenary())
 						{
 							g.SetColor(TYPE_TRIAL_LIST, TYPE_TRIAL_LIST, TYPE_TRIAL_LIST);
 						}
@@ -392,7 +392,7 @@ namespace form
 								curY += rowHeight;
 							}
 						}
-						if (character.type_ == 4)
+						if (character != null && character.type_ == 4)
 						{
 							g.PushFont(10);
 							int infoTop = curY + 5;
@@ -444,7 +444,7 @@ namespace form
 						int rowCount = 4;
 						int rowHeight = 19;
 						g.SetColor(245, 245, 245);
-						if (character.IsMercenary())
+						if (character != null && character.IsMercenary())
 						{
 							g.SetColor(TYPE_TRIAL_LIST, TYPE_TRIAL_LIST, TYPE_TRIAL_LIST);
 						}

@@ -222,6 +222,12 @@ public class SubFormTests
 		drawn = Draw(this.CharacterScreen(MyFormBase.TYPE_PUPIL_SELECT, 0, 0));
 		Assert.Contains(" 召回\n", drawn);
 		Assert.DoesNotContain("已在眼前", drawn);
+		for (int tab = 0; tab < 3; tab++)
+		{
+			SubForm noPupil = this.CharacterScreen(MyFormBase.TYPE_PUPIL_SELECT, tab);
+			noPupil.list1_ = new[] { -1 };
+			Assert.DoesNotContain("召回", Draw(noPupil));
+		}
 	}
 
 	[Fact]
